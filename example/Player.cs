@@ -12,6 +12,7 @@ public static class Player
 	public static void Main(string[] args)
 	{
 		Application.quitting = false;
+		Input.before = null;
 		MonoBehaviour script = Load(args.Length > 0 ? args[0] : "Main");
 		string line;
 		while (script != null && !Application.quitting && (line = Console.ReadLine()) != null)
@@ -26,6 +27,7 @@ public static class Player
 				Call(script, words[0], BindingFlags.Public, words.Skip(1).ToArray());
 			Call(script, "Update", BindingFlags.NonPublic);
 			script.PassTime(seconds);
+			Input.before = Input.held;
 			Input.held = null;
 			if (Application.levelToLoad != null)
 			{

@@ -42,7 +42,7 @@ public class LevelSelection : MonoBehaviour
 	// Update is called once per frame.
 	void Update () 
 	{
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			BackButton();
 		}

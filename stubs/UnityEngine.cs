@@ -121,10 +121,16 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static KeyCode? held;		// Key the example holds during this frame.
+		public static KeyCode? before;		// Key held the frame before.
 
 		public static bool GetKey(KeyCode key)
 		{
 			return held == key;
+		}
+
+		public static bool GetKeyDown(KeyCode key)
+		{
+			return held == key && before != key;
 		}
 	}
 

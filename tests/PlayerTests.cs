@@ -72,7 +72,9 @@ public class PlayerTests
 	[Fact]
 	public void BackOpensMenu()
 	{
-		Assert.Equal(selection + "loading shown\nLoadLevel Main\n" + menu, Run("LevelSelection", "Escape", "wait 1", "wait 1"));
+		string back = selection + "loading shown\nLoadLevel Main\n" + menu;
+		Assert.Equal(back, Run("LevelSelection", "Escape", "wait 1", "wait 1"));
+		Assert.Equal(back, Run("LevelSelection", "Escape", "Escape", "wait 2"));
 	}
 
 	[Fact]
