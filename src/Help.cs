@@ -23,7 +23,7 @@ public class Help : MonoBehaviour
 		helpPanel1.gameObject.SetActive (false);
 	}
 	
-	// Cose help panel 2.
+	// Close help panel 2.
 	public void Panel2()
 	{
 		// Closing panel 1 alone leaves the game paused; time resumes only here.
